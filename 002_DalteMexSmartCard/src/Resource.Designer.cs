@@ -1,0 +1,34 @@
+#pragma warning disable 1591
+
+namespace DalteMex.SmartCard
+{
+    public partial class Resource {
+        
+        public partial class Style {
+            
+            static Style() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Style() {
+            }
+        }
+
+        public class Xml {
+            
+            // aapt resource value: 0x7f070000
+            public const int Empty = 2131230720;
+            
+            // aapt resource value: 0x7f070001
+            public const int xamarin_essentials_fileprovider_file_paths = 2131230721;
+            
+            static Xml() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Xml() {
+            }
+        }
+    }
+}
+#pragma warning restore 1591
