@@ -37,6 +37,15 @@ namespace DalteMex.SmartCard
         }
     }
 
+    /// <summary>The MvvmCross application: registers the app start.</summary>
+    public class CoreApp : MvxApplication
+    {
+        public override void Initialize()
+        {
+            RegisterAppStart<AppStart>();
+        }
+    }
+
     class AppStart : MvxAppStart
     {
         private readonly IUserService userService;

@@ -1,0 +1,9 @@
+using MvvmCross.Forms.Views;
+using MvvmCross.ViewModels;
+
+namespace DalteMex.SmartCard.Views
+{
+    public class PageView<TViewModel> : MvxContentPage<TViewModel> where TViewModel : MvxViewModel
+    {
+    }
+}
